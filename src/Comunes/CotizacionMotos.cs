@@ -1,0 +1,6 @@
+namespace SYDENOR.Cotizador.Comunes
+{
+    public class CotizacionMotos : CotizacionAutos
+    {
+    }
+}
