@@ -12,5 +12,11 @@ namespace SYDENOR.Cotizador.Services
 
         [OperationContract]
         Resultado CalcularPrimaMensual(int id_cotizacion, int num_coutas);
+
+        [OperationContract]
+        string ObtenerDatosRptCartaOferta(ReportParameter parametros);
+
+        [OperationContract]
+        string ObtenerDatosRptOfertaCoberturas(ReportParameter parametros);
     }
 }
